@@ -9,9 +9,7 @@ public class MenuText : MonoBehaviour {
 		GUILayout.Label(" press h to start game");
 		GUILayout.Label(" press j to view credts");
 		GUILayout.Label(" press k to view instructions");
-		// Centring assumes a 600 pixel width, but the logo is 500 wide, so it sits 50 pixels left
-		// of centre.
-		GUI.Label( new Rect( (Screen.width/2 - 300), Screen.height/7, 500, 168 ), logoTexture );
+		GUI.Label( new Rect( (Screen.width/2 - 250), Screen.height/7, 500, 168 ), logoTexture );
 	}
 	
 	public virtual void Main () {
