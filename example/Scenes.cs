@@ -11,7 +11,7 @@ public static class Scenes {
 		Engine.Layers[9] = "Player2";
 		Engine.Scenes = new (string, Action)[] {
 			("OpeningMenu", OpeningMenu), ("Credits", () => { }), ("Instructions", () => { }), ("Stage", Stage),
-			("Player1Wins", Player1Wins), ("Player2Wins", Player2Wins), ("TitleMenu", TitleMenu)
+			("Player1Wins", WinScreen<Player1Wins>), ("Player2Wins", WinScreen<Player2Wins>), ("TitleMenu", TitleMenu)
 		};
 	}
 
@@ -55,19 +55,12 @@ public static class Scenes {
 		menu.AddComponent<MouseLook>().enabled = false;
 	}
 
-	static void Player1Wins() {
-		GameObject screen = Make("Player1Wins");
-		Sound(screen, "Player1WinsSong", 20);
-		Player1Wins wins = screen.AddComponent<Player1Wins>();
-		wins.style = Style("Player1WinsScreen");
-		wins.textStyle = Style("MenuText");
-	}
-
-	static void Player2Wins() {
-		GameObject screen = Make("Player2Wins");
-		Sound(screen, "Player2WinsSong", 20);
-		Player2Wins wins = screen.AddComponent<Player2Wins>();
-		wins.style = Style("Player2WinsScreen");
+	static void WinScreen<T>() where T : MonoBehaviour, new() {
+		string name = typeof(T).Name;
+		GameObject screen = Make(name);
+		Sound(screen, name + "Song", 20);
+		dynamic wins = screen.AddComponent<T>();
+		wins.style = Style(name + "Screen");
 		wins.textStyle = Style("MenuText");
 	}
 

@@ -38,22 +38,26 @@ public class GameTests {
 	[Fact]
 	public void OpeningMenuShowsItsScreensAndStartsTheStage() {
 		Play("OpeningMenu");
-		Assert.True(Drew("Press Enter"));
+		Assert.Equal(new[] { "MenuBackground", "Logo", "Press Enter", "Press F or RightShift for Instructions", "Press G or / for Credits" },
+			Engine.Drawn.Select(d => d.What));
 		Frames(1, KeyCode.F);
-		Assert.True(Drew("InstructionsScreen"));
+		Assert.True(Drew("InstructionsScreen") && Engine.Drawn.Count == 5 + 8);
+		Assert.Equal(144, Engine.Drawn.Single(d => d.What == "Player One:").Rect.y);
 		Frames(1, KeyCode.V);
-		Assert.False(Drew("InstructionsScreen"));
+		Assert.Equal(5, Engine.Drawn.Count);
 		Frames(1, KeyCode.Slash);
-		Assert.True(Drew("CreditsScreen"));
-		Frames(1, KeyCode.Comma);
-		Assert.False(Drew("CreditsScreen"));
+		Assert.True(Drew("CreditsScreen") && Engine.Drawn.Count == 5 + 14);
+		Assert.Equal(154, Engine.Drawn.Single(d => d.What == "Jordan Blake").Rect.y);
 		Frames(1, KeyCode.RightShift);
+		Assert.True(Drew("InstructionsScreen") && !Drew("CreditsScreen"));
+		Frames(1, KeyCode.Comma);
+		Assert.Equal(5, Engine.Drawn.Count);
 		Frames(1, KeyCode.G);
 		Assert.True(Drew("CreditsScreen") && !Drew("Player One:"));
 		Engine.Log.Clear();
 		Frames(5, KeyCode.Return);
 		Assert.Equal(new[] { "sound MenuMusic stopped", "sound IntroMusic started" }, Engine.Log);
-		Assert.True(Drew("Press Enter to Continue"));
+		Assert.Equal(new[] { "IntroScreen", "Press Enter to Continue" }, Engine.Drawn.Select(d => d.What));
 		Frames(1);
 		Frames(1, KeyCode.Return);
 		Assert.Contains("loaded Stage", Engine.Log);
@@ -89,13 +93,18 @@ public class GameTests {
 	[Fact]
 	public void PuppetsMoveAtTenASecondWithinTheBoundsSwingingTheirLegsOnlyWhileMoving() {
 		Play("Stage");
-		Vector3 leg = At("Player1/LLeg").localPosition;
+		foreach (KeyCode key in new[] { KeyCode.A, KeyCode.D, KeyCode.S, KeyCode.W }) {
+			Vector3 leg = At("Player1/LLeg").localPosition;
+			Frames(1, key);
+			Assert.NotEqual(leg, At("Player1/LLeg").localPosition);
+		}
 		Frames(32, KeyCode.D, KeyCode.W, KeyCode.LeftArrow, KeyCode.DownArrow);
 		Assert.Equal(new Vector3(-1, 0, 5), At("Player1").position);
 		Assert.Equal(new Vector3(1, 0, -5), At("Player2").position);
-		Assert.NotEqual(leg, leg = At("Player1/LLeg").localPosition);
-		Frames(10, KeyCode.W);
-		Assert.Equal(leg, At("Player1/LLeg").localPosition);
+		Vector3 swung = At("Player1/LLeg").localPosition;
+		Near(new Vector3(0, 1, 0), swung + At("Player1/RLeg").localPosition);
+		Frames(10, KeyCode.W); // held at the z bound, so the puppet stands still
+		Assert.Equal(swung, At("Player1/LLeg").localPosition);
 		Frames(200, KeyCode.D, KeyCode.S, KeyCode.LeftArrow, KeyCode.UpArrow);
 		float step = 10 * Time.deltaTime;
 		Assert.InRange(At("Player1").position.x, 15, 15 + step);
@@ -107,7 +116,7 @@ public class GameTests {
 	[Fact]
 	public void JumpLiftsAlongHalfASineWithTheArmGuidesLoose() {
 		Play("Stage");
-		SpringJoint guide = At("Player1/RArm").GetComponent<SpringJoint>();
+		var guides = new[] { At("Player1/RArm"), At("Player1/LArm") }.Select(arm => arm.GetComponent<SpringJoint>()).ToList();
 		Frames(1, KeyCode.F);
 		Assert.Contains("sound Player1Jump started", Engine.Log);
 		Frames(15);
@@ -115,12 +124,15 @@ public class GameTests {
 		Frames(16);
 		Assert.Equal(7, At("Player1/Body").position.y, 4);
 		Assert.Equal(9, At("Player1/Head").position.y, 4);
-		Assert.Equal(0, guide.spring);
+		Assert.All(guides, g => Assert.Equal(0, g.spring));
 		Frames(33);
 		Assert.Equal(2, At("Player1/Body").position.y, 4);
-		Assert.Equal(10, guide.spring);
+		Assert.All(guides, g => Assert.Equal(10, g.spring));
 		Frames(1, KeyCode.Slash);
 		Assert.Contains("sound Player2Jump started", Engine.Log);
+		Frames(1, KeyCode.F);
+		Frames(16);
+		Assert.Equal(2 + 5 * Mathf.Sin(Mathf.PI / 4), At("Player1/Body").position.y, 4);
 	}
 
 	[Fact]
@@ -137,6 +149,10 @@ public class GameTests {
 		Frames(1, KeyCode.G);
 		Frames(32);
 		Near(left + new Vector3(10, 0, -5), At("Player1/LArm").position);
+		Frames(17);
+		Frames(1, KeyCode.G);
+		Frames(32);
+		Near(right + new Vector3(10, 0, 5), At("Player1/RArm").position);
 		Frames(1, KeyCode.RightShift);
 		Frames(32);
 		Assert.Contains("sound Player2Swing started", Engine.Log);
@@ -191,6 +207,7 @@ public class GameTests {
 		Assert.True(GameObject.Find(loser + "/GoldRope").GetComponent<GoldRopeCutFlag>().flag);
 		Assert.Equal(0, At(loser + "/LArm").GetComponent<SpringJoint>().spring);
 		Frames(318);
+		Assert.Contains("destroyed GoldenHingeEmitter(Clone)", Engine.Log);
 		Assert.DoesNotContain("loaded " + level, Engine.Log);
 		Frames(1);
 		Assert.Contains("loaded " + level, Engine.Log);
@@ -215,7 +232,7 @@ public class GameTests {
 		foreach (string screen in new[] { "Player1Wins", "Player2Wins" }) {
 			Play(screen);
 			Assert.Contains("sound " + screen + "Song started", Engine.Log);
-			Assert.True(Drew("Press Start to Continue"));
+			Assert.True(Drew(screen + "Screen") && Drew("Press Start to Continue"));
 			Frames(1, KeyCode.Return);
 			Assert.Contains("loaded OpeningMenu", Engine.Log);
 			Play(screen);
@@ -283,14 +300,14 @@ public class GameTests {
 	public void GuidedAttackPushesItsTargetForOneSecondAndIgnoresSpaceMeanwhile() {
 		Play("Stage");
 		Frames(1, KeyCode.Space);
-		Assert.Equal(20, At("GuidedTarget").position.z);
+		Assert.Equal(new Vector3(-10, 2, 20), At("GuidedTarget").position);
 		Frames(31);
 		Frames(1, KeyCode.Space);
 		Frames(33);
-		Assert.Equal(15, At("GuidedTarget").position.z);
+		Assert.Equal(new Vector3(-10, 2, 15), At("GuidedTarget").position);
 		Frames(1, KeyCode.Space);
 		Frames(40);
-		Assert.Equal(20, At("GuidedTarget").position.z);
+		Assert.Equal(new Vector3(-10, 2, 20), At("GuidedTarget").position);
 	}
 
 	[Fact]
