@@ -3,6 +3,7 @@
 // records kept by Engine.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
@@ -26,7 +27,7 @@ namespace UnityEngine {
 	public class GameObject : Object {
 		public int layer;
 		public string tag = "Untagged";
-		internal readonly System.Collections.Generic.List<Component> components = new System.Collections.Generic.List<Component>();
+		internal readonly List<Component> components = new List<Component>();
 		internal bool alive = true, kept;
 
 		public GameObject(string name) {
