@@ -23,8 +23,8 @@ public class MoveBarImmediately : MonoBehaviour {
 	}
 	
 	
-	public virtual void Main () {
-		// These references are set only if Main runs, so both fields stay null until it does.
+	public virtual void Start () {
+		// Start sets these references before the first Update uses them.
 		LowerCloth = GetComponent(typeof(LowerBackgroundCloth));
 		MoveCloth = GetComponent(typeof(ClothReturner));
 	}

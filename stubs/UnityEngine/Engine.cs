@@ -43,7 +43,6 @@ namespace UnityEngine {
 			time += Time.deltaTime;
 			foreach (MonoBehaviour b in Live().Where(b => !b.started)) {
 				b.started = true;
-				b.Call("Main");
 				b.Call("Start");
 			}
 			Touch();
