@@ -100,7 +100,7 @@ public class MainMenu : MonoBehaviour {
 				y = Screen.height *.25f - h/2;
 				space = 10;
 			
-					GUI.Box (new Rect (0, 0, Screen.width, Screen.height), string.Empty, instructionsStyle);
+					GUI.Box (new Rect (0, 0, Screen.width, Screen.height), string.Empty, creditsStyle);
 
 				GUI.TextArea (new Rect (x, y + space, w, h), "Jordan Blake", startStyle);
 				GUI.TextArea (new Rect (x, y + h + space, w, h), "Casey Hart", startStyle);
