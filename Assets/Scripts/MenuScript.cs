@@ -24,10 +24,8 @@ public class MenuScript : MonoBehaviour {
 		alpha = Mathf.Clamp01(alpha);
 		
 		Color color = GUI.color;
-		float alpha1 = alpha;
-		color.a = alpha1;
-		Color color1 = color;
-		GUI.color = color1;
+		color.a = alpha;
+		GUI.color = color;
 		GUI.depth = drawDepth;
 		GUI.DrawTexture(new Rect (0,0,Screen.width,Screen.height), fadeOutTexture);
 		// OnGUI runs several times per frame, so each key check sees one event and only one branch
@@ -36,14 +34,10 @@ public class MenuScript : MonoBehaviour {
 		{
 			// Starting play turns this menu and its text off and turns on movement and mouse look
 			// on the same object.
-			Component component = GetComponent("MenuScript");
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(component, "enabled", false);
-			Component characterMotor = GetComponent("CharacterMotor");
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(characterMotor, "enabled", true);
-			Component mouseLook = GetComponent("MouseLook");
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(mouseLook, "enabled", true);
-			Component menuText = GetComponent("MenuText");
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(menuText, "enabled", false);
+			Boo.Lang.Runtime.RuntimeServices.SetProperty(GetComponent("MenuScript"), "enabled", false);
+			Boo.Lang.Runtime.RuntimeServices.SetProperty(GetComponent("CharacterMotor"), "enabled", true);
+			Boo.Lang.Runtime.RuntimeServices.SetProperty(GetComponent("MouseLook"), "enabled", true);
+			Boo.Lang.Runtime.RuntimeServices.SetProperty(GetComponent("MenuText"), "enabled", false);
 		}
 		
 		if (Event.current.Equals(Event.KeyboardEvent("J")))
