@@ -10,7 +10,7 @@ public class LowerBackgroundCloth : MonoBehaviour {
 		float iniHeight = collider.transform.position.y;
 		float remainingDist = iniHeight - finalHeight;
 		// Min keeps the step from carrying past the remaining distance.
-		float posHeight = Mathf.Min( remainingDist, ((float) speed) * Time.deltaTime ) ;
+		float posHeight = Mathf.Min( remainingDist, speed * Time.deltaTime ) ;
 		collider.transform.Translate( 0, 0, posHeight );
 
 		
